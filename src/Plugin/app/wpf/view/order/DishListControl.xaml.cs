@@ -1,8 +1,8 @@
 namespace Plugin.App.Wpf.View.Order
 {
-    public partial class DishListController
+    public partial class DishListControl
     {
-        public DishListController()
+        public DishListControl()
         {
             InitializeComponent();
         }
